@@ -7,7 +7,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const decimal Step = 0.02m;
+        const decimal Step = 0.02m;
         static Action<string> sceneBuilder;
 
         public static decimal Time { get; private set; }
