@@ -63,22 +63,19 @@ public static class Program
         }
         else
         {
-            Type script = Scripts.FirstOrDefault(s => Button(s, words[0]) != null);
-            if (script == null)
+            MethodInfo button = Scripts
+                .Select(s => s.GetMethod(words[0], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes))
+                .FirstOrDefault(m => m != null);
+            if (button == null)
             {
                 return "No button calls " + words[0];
             }
             SetCharacter(words);
-            Button(script, words[0]).Invoke(UnityEngine.Object.FindObjectOfType(script), null);
+            button.Invoke(UnityEngine.Object.FindObjectOfType(button.DeclaringType), null);
             Engine.Frame();
         }
         Engine.Frame();
         return Screen();
-    }
-
-    static MethodInfo Button(Type script, string name)
-    {
-        return script.GetMethod(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes);
     }
 
     /// <summary>
