@@ -12,6 +12,7 @@ using UnityEngine.UI;
 public static class Scene
 {
     public static readonly List<GameObject> Objects = new List<GameObject>();
+    static readonly string DialogueText = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Dialogue.txt"));
 
     public static void Build(string name)
     {
@@ -20,7 +21,7 @@ public static class Scene
         {
             new DataScript();
         }
-        TextAsset text = new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Dialogue.txt")));
+        TextAsset text = new TextAsset(DialogueText);
         DialogueScript dialogue = new DialogueScript { Text = new Text(), Dialogue = text };
         foreach (FieldInfo field in typeof(DialogueScript).GetFields())
         {
