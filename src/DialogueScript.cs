@@ -766,9 +766,6 @@ public class DialogueScript : MonoBehaviour
     {
         if (Text != null)
         {
-            Lines = new string[1];
-
-
             Lines = Text.text.Split ('\n');
         }
     }
